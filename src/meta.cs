@@ -47,7 +47,7 @@ public class meta : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		segundoActual += SEGUNDO * Time.deltaTime;
-		// Before 35 seconds of game time the line never moves, so no horse can reach it early.
+		// Before 35 seconds of game time the line never moves; only the fastest horses reach it.
 		if (segundoActual >= TIEMPOCARRERA) {
 			moveMeta ();
 		}
@@ -64,6 +64,10 @@ public class meta : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other)
 	{
 		gameObject.GetComponent<AudioSource> ().Play ();
+		// A horse can reach the line before it moves and cross it again: it keeps its first place.
+		if (other.tag == first || other.tag == second || other.tag == third) {
+			return;
+		}
 		// Slots fill in crossing order, so the first tag seen becomes first; any horse crossing
 		// after four are filled is ignored.
 		if (first == string.Empty) {
