@@ -139,8 +139,10 @@ public class preferencias : MonoBehaviour {
 						Debug.Log ("restart");
 						PlayerPrefs.SetInt (moneytag, INITIAL_MONEY);
 						money = INITIAL_MONEY;
+						apuesta = 0;
 						PlayerPrefs.SetInt (apuestatag, 0);
 						textomoney.text = string.Empty + INITIAL_MONEY;
+						textoapuesta.text = apuesta + "";
 				break;
 			       // A bet of 0 does not start the race; money is saved after the stake has been
 			       // taken out.

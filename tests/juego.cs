@@ -72,6 +72,9 @@ public class juego {
 		jugar ("mas", "restart");
 		Assert.Equal ("1000", texto ("money"));
 		Assert.Equal (1000, PlayerPrefs.GetInt ("money"));
+		// The stake goes with the old money, so lowering it afterwards adds nothing.
+		jugar ("menos");
+		Assert.Equal (("0", "1000"), (texto ("apuesta"), texto ("money")));
 	}
 
 	[Fact]
