@@ -87,9 +87,9 @@ public class preferencias : MonoBehaviour {
 				position.z = -2.1f;
 				hall.transform.position = position;
 
-				((Collider2D)hall.GetComponent<Collider2D> ()).enabled = true;
+				hall.GetComponent<Collider2D> ().enabled = true;
 
-				GameObject.Find ("menu").gameObject.GetComponent<Renderer> ().enabled = true;
+				GameObject.Find ("menu").GetComponent<Renderer> ().enabled = true;
 				GameObject.Find ("medallaoro").GetComponent<Renderer> ().enabled = true;
 				GameObject.Find ("medallaplata").GetComponent<Renderer> ().enabled = true;
 				GameObject.Find ("medallabronce").GetComponent<Renderer> ().enabled = true;
